@@ -8,10 +8,10 @@ namespace ThermoFinniganInclusionListExport
     {
         public bool Equals(InclusionListLine x, InclusionListLine y)
         {
-            bool b1 = String.Equals(x.MzText, y.MzText);
-            bool b2 = Math.Max(x.TimeMin - y.TimeMax, y.TimeMin - x.TimeMax) < 0.02;
-            bool b3 = x.SignedCharge == y.SignedCharge;
-            return b1 && b2 && b3;
+            bool sameMzText = String.Equals(x.MzText, y.MzText);
+            bool windowsMeet = Math.Max(x.TimeMin - y.TimeMax, y.TimeMin - x.TimeMax) < 0.02;
+            bool sameCharge = x.SignedCharge == y.SignedCharge;
+            return sameMzText && windowsMeet && sameCharge;
         }
 
         public int GetHashCode(InclusionListLine obj)
