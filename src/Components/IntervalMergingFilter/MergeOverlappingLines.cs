@@ -28,11 +28,11 @@ namespace ThermoFinniganInclusionListExport
                 mergeOverlappingLines.Add(line.Expanded(extraTimeWindow));
             }
 
-            var mergedLines = mergeDict.Values.ToList();
-            mergedLines.Sort((l1, l2) => l1.FirstMz.CompareTo(l2.FirstMz));
-            foreach (var line in mergedLines)
+            var lineGroups = mergeDict.Values.ToList();
+            lineGroups.Sort((l1, l2) => l1.FirstMz.CompareTo(l2.FirstMz));
+            foreach (var lineGroup in lineGroups)
             {
-                foreach (var mergedLine in line.lines)
+                foreach (var mergedLine in lineGroup.lines)
                 {
                     yield return mergedLine;
                 }
